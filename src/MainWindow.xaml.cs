@@ -14,7 +14,7 @@ namespace PreviewIndSetup {
     public partial class MainWindow : Window {
         /// <summary>
         /// One worker serves the whole window. Its registry reader holds the install paths that
-        /// chechProducts may rewrite and copyFiles later reads. Its error flag is checked once,
+        /// checkProducts may rewrite and copyFiles later reads. Its error flag is checked once,
         /// after all unzips.
         /// </summary>
         private InstallWorker installWorker;
@@ -55,7 +55,7 @@ namespace PreviewIndSetup {
         /// <summary>
         /// Check if an indesign is installed and if not: disable checkbox
         /// </summary>
-        private void chechProducts() {
+        private void checkProducts() {
             // Runs each time the products tab is selected. These checks only disable boxes. Only
             // the CS5/CS5.5 block below re-enables any, so that block has to stay after them.
             if (installWorker.getRegistryReader().getIndCS4Folder() == null) {
@@ -518,7 +518,7 @@ namespace PreviewIndSetup {
         }
 
         /// <summary>
-        /// The order matters. checkSelectedPlugins sets the default label, then chechProducts
+        /// The order matters. checkSelectedPlugins sets the default label, then checkProducts
         /// disables missing versions. isIndesign must come last so its "missing" text is not
         /// overwritten.
         /// </summary>
@@ -527,7 +527,7 @@ namespace PreviewIndSetup {
             // Index 1 is the products tab; the welcome and finish tabs need no refresh.
             if (((TabControl)sender).SelectedIndex == 1) {
                 checkSelectedPlugins(sender,e);
-                chechProducts();
+                checkProducts();
                 isIndesign();
             }
         }
